@@ -813,7 +813,6 @@ namespace DemoInterface
                             T1P.SQI = T1P.GetSQI();
                         else if (linkStatusReqIdx == 3)
                             T1P.UpdateSymbolErrorCount();
-                        linkStatusReqIdx = (linkStatusReqIdx + 1) % 4;
                     }
                     else if (_T1PHYs[nextPorttoPoll].Type == "ADIN1100")
                     {
