@@ -518,12 +518,13 @@ namespace CustomControls
         }
 
         // lets threads know app is closing, so they can bail immediately
-        // closing the serial port in the middle of a read could cause a hang (need timeout)
+        // the receive thread waits in a serial read, and Environment.Exit waits for it until the port closes
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Polling is cleared before Environment.Exit, which ends the process along with any
-            // threads still running.
+            // Polling is cleared and the port closed before Environment.Exit, which ends the
+            // process along with any threads still running.
             controller.Poll = false;
+            controller.Port.Close();
             Environment.Exit(1);
         }
 
