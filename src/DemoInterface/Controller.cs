@@ -857,9 +857,9 @@ namespace DemoInterface
                                     {
                                         // read all 48 bits & scale
 
-                                        UInt64 accLo = SmiClause45Read(nextPorttoPoll, 0, 30, 0x942A);
-                                        UInt64 accMd = SmiClause45Read(nextPorttoPoll, 0, 30, 0x9429);
-                                        UInt64 accHi = SmiClause45Read(nextPorttoPoll, 0, 30, 0x9428);
+                                        UInt64 accLo = SmiClause45Read(nextPorttoPoll, T1P.Address, 30, 0x942A);
+                                        UInt64 accMd = SmiClause45Read(nextPorttoPoll, T1P.Address, 30, 0x9429);
+                                        UInt64 accHi = SmiClause45Read(nextPorttoPoll, T1P.Address, 30, 0x9428);
 
                                         UInt64 prod_acc = accLo + (accMd << 16) + (accHi << 32);
                                         double prod_acc_f = prod_acc / 8192.0 / Math.Pow(2, 24);
