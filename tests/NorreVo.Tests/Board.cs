@@ -68,7 +68,7 @@ namespace NorreVo.Tests
             info.RedirectStandardInput = true;
             info.RedirectStandardOutput = true;
             Process board = Process.Start(info);
-            running.Add(board);
+            running.Add(board); // held, so that its standard input stays open
             pids[link] = int.Parse(board.StandardOutput.ReadLine());
             board.StandardOutput.ReadLine(); // the stand-in says so once its link is there
             return link;

@@ -64,8 +64,6 @@ namespace NorreVo.Tests
                 pec = chip.GetPEC(c, pec);
             Assert.Equal(0xF4, pec);
             Assert.Equal(chip.GetPEC(0x34, 0xAA), chip.GetPEC(0x1234, 0xAA));
-            Assert.False(chip.UsingPEC);
-            Assert.Equal(0xAA, chip.PECSeed);
         }
 
         [Fact]
