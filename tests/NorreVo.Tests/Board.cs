@@ -71,6 +71,7 @@ namespace NorreVo.Tests
             running.Add(board); // held, so that its standard input stays open
             pids[link] = int.Parse(board.StandardOutput.ReadLine());
             board.StandardOutput.ReadLine(); // the stand-in says so once its link is there
+            File.Delete(file);
             return link;
         }
 
