@@ -28,6 +28,8 @@ namespace NorreVo
         public void Configure(OBDEREN4296 chip, CustomControls.Form1 form)
         {
             _demoController = form.controller;
+            label_Board.Text = _demoController.DemoBoard;
+            label_Product.Text = _demoController.Product;
             _indicators = new List<SingleBitControl>();
             AddIndicators(chip, "gfltev", table_Faults, Color.Red);
             AddIndicators(chip, "giost", table_IO, Color.LimeGreen);
@@ -56,9 +58,7 @@ namespace NorreVo
 
         private void RefreshControls(Object Sender, EventArgs e)
         {
-            // the firmware version arrives after Configure, so the labels follow the controller
-            label_Board.Text = _demoController.DemoBoard;
-            label_Product.Text = _demoController.Product;
+            // the firmware version arrives after Configure, so its label follows the controller
             label_Firmware.Text = _demoController.FirmwareVersion;
             foreach (SingleBitControl sbc in _indicators)
             {
