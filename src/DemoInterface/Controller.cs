@@ -911,7 +911,7 @@ namespace DemoInterface
                             Poll = true;
                         }
 
-                        portIdx = (portIdx + 1) % _numPorts;
+                        linkStatusReqIdx = 3; // the loop end moves on to the next port at step 0
                     }
                 }
                 linkStatusReqIdx = (linkStatusReqIdx + 1)%4;

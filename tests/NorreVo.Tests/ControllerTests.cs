@@ -113,15 +113,21 @@ namespace NorreVo.Tests
         [Fact]
         public void PollThreadFillsThePhyStatus()
         {
+            // a second TJA1101 on the port after the ADIN1100 runs all four steps too
+            Dictionary<string, object> state = Board.State();
+            System.Collections.ArrayList phys = (System.Collections.ArrayList)state["phys"];
+            phys.Add(new Dictionary<string, object>((Dictionary<string, object>)phys[0]) { ["port"] = 2 });
             OBDEREN4296 chip;
-            Controller controller = Board.Connect(Board.Start(Board.State()), out chip);
+            Controller controller = Board.Connect(Board.Start(state), out chip);
             controller.SmiScan();
             TJA1101 tja = (TJA1101)controller.GetT1PHY(0);
             ADIN1100 adin = (ADIN1100)controller.GetT1PHY(1);
+            TJA1101 next = (TJA1101)controller.GetT1PHY(2);
 
             adin.StatusUpdateRequested = true;
-            Assert.True(Wait(() => tja.SymbolErrorCount >= 6 && !adin.StatusUpdateRequested));
+            Assert.True(Wait(() => tja.SymbolErrorCount >= 6 && next.SymbolErrorCount >= 6 && !adin.StatusUpdateRequested));
             Assert.Equal(1, tja.LinkStatus);
+            Assert.Equal(1, next.LinkStatus);
             Assert.Equal(100, tja.SpeedSelect);
             Assert.Equal(7, tja.SQI);
             Assert.Equal(1, adin.LinkStatus);
