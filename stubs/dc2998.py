@@ -87,7 +87,7 @@ class Board:
     def command(self, descriptor, p):
         if descriptor == "tsc":
             self.send("tsc", p)
-            self.send("tsc", (self.name + "\n" + self.product).encode())
+            self.send("tsc", "\n".join(filter(None, (self.name, self.product))).encode())  # no product: no newline
         elif descriptor == "fwv":
             self.send("fwv", self.firmware.encode())
         elif descriptor == "rdy":

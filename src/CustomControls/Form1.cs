@@ -77,8 +77,7 @@ namespace CustomControls
             {
                 
 
-                // The loop does not stop at the first port that answers, so a later port that also
-                // answers replaces controller.
+                // The loop stops at the first port that answers with a board name and product.
                 foreach (String port in ports)
                 {
                     // 115200 baud, 8 data bits, no parity, one stop bit. Reads give up after 200
@@ -104,7 +103,6 @@ namespace CustomControls
                             // closed and the next one is tried.
                             if (response == null) { serialPort.Close(); continue; } //timeouts on open com can be caught here 
                             Debug.WriteLine("Test Connection Packet Response: " + Encoding.ASCII.GetString(response.Payload));
-                            connected = true;
                             //get the demo controller's firmware signature
                             Packet firmwareQueryResponse = Packet.Receive(serialPort, 200);
                             if (firmwareQueryResponse == null) { serialPort.Close(); continue; }
@@ -118,6 +116,8 @@ namespace CustomControls
                             string demoBoardName = demoBoardString.Split(delimiterCharacters)[0];
                             string product = demoBoardString.Split(delimiterCharacters)[1];
                             controller = new Controller(serialPort, "OBUC", demoBoardName, product);
+                            connected = true;
+                            break;
                         }
                         catch (TimeoutException)
                         {

@@ -74,13 +74,22 @@ namespace NorreVo.Tests
             Assert.NotEmpty(Board.Find<Control>(form, "gadcdat").Controls.OfType<MultiBitControl>());
         }
 
-        // Job 1's error path: no board answers
+        // Job 1's error path: no board answers, or one answers with no product
         [Fact]
         public void WithoutABoardTheProgramExitsWithCodeOne()
         {
             Process program = StartProgram();
             Assert.True(program.WaitForExit(60000));
             Assert.Equal(1, program.ExitCode);
+
+            Dictionary<string, object> state = Board.State();
+            state["product"] = "";
+            Board.Start(state, Link);
+            program = StartProgram();
+            Assert.True(program.WaitForExit(60000));
+            File.Delete(Link);
+            Assert.Equal(1, program.ExitCode);
+            Assert.DoesNotContain("Exception", program.StandardError.ReadToEnd());
         }
 
         // Job 11: closing the window stops polling and ends the process
@@ -123,6 +132,7 @@ namespace NorreVo.Tests
             string program = Path.Combine(Board.Root, "src", "bin", configuration, "net48", "NorreVo.exe");
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + program + "\"");
             info.UseShellExecute = false;
+            info.RedirectStandardError = true;
             return Process.Start(info);
         }
 
