@@ -70,6 +70,8 @@ namespace DemoInterface
 
             _rxThread = new Thread(PacketRXThread);
             _pollThread = new Thread(PollCommandThread);
+            _rxThread.IsBackground = true; // neither loop keeps the process alive once the window has closed
+            _pollThread.IsBackground = true;
             _pollThread.Start();
 
             _connectedPHYs = new List<PHY>();
@@ -435,7 +437,7 @@ namespace DemoInterface
                 currentSmi = new SmiResponse((byte)port, phyAddress, 0, regAddress);
                 // there should be only 1 element, the current smiresponse object
                 // this list just holds them in case of interrupt handling issues
-                _pendingSmiResponses.Add(currentSmi);
+                lock (_pendingSmiResponses) _pendingSmiResponses.Add(currentSmi); // the receive thread searches the list
 
                 SendPacket(p); // send the read request
                 Stopwatch sw = new Stopwatch();
@@ -475,7 +477,7 @@ namespace DemoInterface
 
             }
             returnValue = currentSmi.value; // hold off on deleting the response in case an interrupt fires
-            _pendingSmiResponses.Remove(currentSmi); // AFAICT the interrupts only hold onto a reference during
+            lock (_pendingSmiResponses) _pendingSmiResponses.Remove(currentSmi); // AFAICT the interrupts only hold onto a reference during
             return currentSmi.value;                 // this thread, so it's safe to delete them since we have the value safe
         }
 
@@ -508,7 +510,7 @@ namespace DemoInterface
                 p.Add(0x0); // r/w flag = 0
 
                 currentSmi = new SmiResponse((byte)port, phyAddress, deviceAddress, regAddress);
-                _pendingSmiResponses.Add(currentSmi);
+                lock (_pendingSmiResponses) _pendingSmiResponses.Add(currentSmi); // the receive thread searches the list
 
                 SendPacket(p); // send the request
                 Stopwatch sw = new Stopwatch();
@@ -547,7 +549,7 @@ namespace DemoInterface
 
             }
             returnValue = currentSmi.value; // hold off on deleting the response in case an interrupt fires
-            _pendingSmiResponses.Remove(currentSmi);
+            lock (_pendingSmiResponses) _pendingSmiResponses.Remove(currentSmi);
             return returnValue;
         }
         public void SmiClause45Write(int port, byte phyAddress, byte deviceAddress, ushort regAddress, ushort value)
@@ -1004,7 +1006,8 @@ namespace DemoInterface
                         _smiReadValue = value2; // if we should base on request object
                         tempResponse = new SmiResponse(port, address2, 0, reg);
                         // pattern match a response
-                        SmiResponse match = _pendingSmiResponses.Find(
+                        SmiResponse match;
+                        lock (_pendingSmiResponses) match = _pendingSmiResponses.Find(
                             // anonymous function that takes a SmiResponse object from the pending list
                             // and returns whether the .Matches() function returned true for that object
                             delegate (SmiResponse r)
@@ -1039,7 +1042,8 @@ namespace DemoInterface
                         _smiReadValue = _value;
 
                         SmiResponse _tempResponse = new SmiResponse(_port, phyAddress, deviceAddress, reg2);
-                        SmiResponse _match = _pendingSmiResponses.Find(
+                        SmiResponse _match;
+                        lock (_pendingSmiResponses) _match = _pendingSmiResponses.Find(
                             // anonymous function that takes a SmiResponse object from the pending list
                             // and returns whether the .Matches() function returned true for that object
                             delegate (SmiResponse r)
