@@ -89,7 +89,10 @@ namespace BitControls
 		{
 			get
 			{
-				return Convert.ToUInt16(indicator.Text);
+				// Typed text that is no number reads as the complement of the field's value, so
+				// UpdateIndicator puts the value back
+				UInt16 indicated;
+				return UInt16.TryParse(indicator.Text, out indicated) ? indicated : (UInt16) ~_bitField.Value;
 			}
 			set
 			{

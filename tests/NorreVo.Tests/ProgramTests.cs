@@ -70,6 +70,9 @@ namespace NorreVo.Tests
             restart.SelectedIndex = 2;
             Board.Raise(restart, "OnSelectionChangeCommitted", EventArgs.Empty);
             Assert.Equal(0x08, form.controller.ReadRegister(0x44));
+            restart.Text = "abc"; // typed into the box: the next update shows the chip's value again
+            ((MultiBitControl)restart.Parent.Parent).UpdateIndicator();
+            Assert.Equal("2", restart.Text);
             Assert.False(Board.Find<Control>(form, "gid").Controls.OfType<MultiBitControl>().First().Controls.Find("indicator", true)[0].Enabled);
             Assert.NotEmpty(Board.Find<Control>(form, "gadcdat").Controls.OfType<MultiBitControl>());
         }
