@@ -53,7 +53,7 @@ namespace DemoInterface
         /// <summary>
         /// Hex digits are not zero padded, so 0x0A prints as 0xA.
         /// </summary>
-        public string ToString()
+        public override string ToString()
         {
             string result = "";
             result += String.Format("Phy Address : 0x{0:X}\n", this.phyAddress);

@@ -107,6 +107,8 @@ namespace NorreVo.Tests
             Assert.Equal(0xA000, tja.ReadRegister(0));
             adin.WriteRegister(1, 0x8302, 0);
             Assert.Equal(0, adin.GetLinkStatus());
+            // a reply that matches no request is logged with its addresses
+            Assert.StartsWith("Phy Address : 0x1\n", ((object)new SmiResponse(1, 1, 0, 3)).ToString());
         }
 
         // Jobs 7 and 14: the poll thread runs all four TJA1101 steps and the ADIN1100's MSE
