@@ -34,9 +34,9 @@ namespace ChipObjects
 		public static UInt16 BitMaskToBitShift(UInt16 mask)
 		{
 			// mask & -mask isolates the lowest set bit; its base-2 log is the shift, e.g. 0x00F0
-			// gives 4. A zero mask gives a log of minus infinity, which does not yield a usable
-			// shift.
-			return (UInt16) (Math.Log10(mask & -mask) / Math.Log10(2));
+			// gives 4; the quotient is rounded, as it can come out just below the whole number. A
+			// zero mask gives a log of minus infinity, which does not yield a usable shift.
+			return (UInt16) Math.Round(Math.Log10(mask & -mask) / Math.Log10(2));
 		}
 
 		public static int CountSetBits(int n)
