@@ -214,7 +214,7 @@ namespace CustomControls
             searchingSplashScreen.Refresh();
             // prepare port hud displays
             flowLayoutPanel_PortHUDs.Controls.Clear();
-            for (int p = 0; p < 5; p++)
+            for (int p = 0; p < chip.NumPorts; p++)
             {
                 PortHUD tHud = new PortHUD();
                 tHud.Configure(p, (OBDEREN4296)chip);
@@ -240,7 +240,7 @@ namespace CustomControls
 
             // generate the port registers
             tabControl_Ports.SuspendLayout();
-            GeneratePortSets(5);
+            GeneratePortSets(chip.NumPorts);
             tabControl_Ports.ResumeLayout();
 
             message = message + ".";
@@ -449,7 +449,7 @@ namespace CustomControls
         }
 
         /// <summary>
-        /// port indexes _portHUDS, which Load fills for ports 0 to 4.
+        /// port indexes _portHUDS, which Load fills for each of the chip's ports.
         /// </summary>
         public void UpdateSenseResistors(int port, double hsns, double lsns)
         {
