@@ -582,6 +582,7 @@ namespace CustomControls
             ushort pseClass = sccp_classes[index];
             _demoController.sccpConfigs[_portNum].pseClass = pseClass;
             _demoController.sccpConfigs[_portNum].SccpRequest = GetSccpRequest();
+            double previousRhsns = _Rhsns;
             // Packet layout: port, request, 'c', class high byte, class low byte.
             Packet f = new Packet("cfg");
             f.Add((byte)_portNum);
@@ -604,6 +605,8 @@ namespace CustomControls
             }
             textBox_Rhsns.Text = string.Format("{0:F3}", _Rhsns);
             textBox_Rlsns.Text = string.Format("{0:F3}", _Rlsns);
+            // A new Rhsns rescales the threshold as an edit of the box does, keeping its mA
+            if (_Rhsns != previousRhsns) { _Rhsns = previousRhsns; OnRhsnsChanged(); }
         }
         private void SccpTypeChange(object sender, EventArgs e)
         {
@@ -646,6 +649,7 @@ namespace CustomControls
             if (RadioPwrOnDetect.Checked)
             {
                 RadioClassify.Enabled = false;
+                RadioPowerUp.Enabled = false;
             }
             if (RadioDisable.Checked)
             {
