@@ -525,7 +525,7 @@ namespace CustomControls
             // process along with any threads still running.
             controller.Poll = false;
             controller.Port.Close();
-            Environment.Exit(1);
+            Environment.Exit(0);
         }
 
         protected override void Dispose(bool disposing)

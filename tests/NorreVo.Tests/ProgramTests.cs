@@ -121,7 +121,7 @@ namespace NorreVo.Tests
             XFlush(display);
 
             Assert.True(program.WaitForExit(10000));
-            Assert.Equal(1, program.ExitCode);
+            Assert.Equal(0, program.ExitCode);
             SerialPort port = Board.Open(Link); // the board no longer scans
             File.Delete(Link);
             port.DiscardInBuffer();
