@@ -716,7 +716,9 @@ namespace DemoInterface
             {
                 byte[] packetBytes = packet.Serialize();
 
-                _serialPort.Write(packetBytes, 0, packetBytes.Length);
+                // the window closes the port while the poll thread may still be sending
+                if (_serialPort.IsOpen)
+                    _serialPort.Write(packetBytes, 0, packetBytes.Length);
             }
         }
         ushort[] sccpReadBytes = new ushort[5];
