@@ -58,8 +58,8 @@ namespace ChipObjects
 		public new int GetOUI()
 		{
 			// Same OUI assembly as the base class, but the ID registers are read from device 30.
-			int prefixA = (int) ReadRegister((byte) 30, (UInt16) 2);
-			int prefixB = (int) ReadRegister((byte) 30, (UInt16) 3);
+			int prefixA = ReadRegister((byte) 30, (UInt16) 2);
+			int prefixB = ReadRegister((byte) 30, (UInt16) 3);
 			prefixB >>= 10;
 			prefixB <<= 18;
 			prefixA <<= 2;

@@ -131,8 +131,8 @@ namespace ChipObjects
 
 		public int GetOUI()
 		{
-			int prefixA = (int) ReadRegister(2);
-			int prefixB = (int) ReadRegister(3);
+			int prefixA = ReadRegister(2);
+			int prefixB = ReadRegister(3);
 			// Only the top 6 bits of register 3 are kept and placed at bits 18 to 23; register 2
 			// fills bits 2 to 17.
 			prefixB >>= 10;

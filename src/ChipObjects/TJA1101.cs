@@ -66,8 +66,7 @@ namespace ChipObjects
 		//
 		public UInt16 GetSQI()
 		{
-			UInt16 regVal;
-			regVal = (UInt16) ReadRegister(23);
+			UInt16 regVal = ReadRegister(23);
 			// SQI is bits 5 to 7 of register 23, so the result ranges over 0 to 7.
 			int sqi = (regVal >> 5) & 7;
 			return (UInt16) sqi;
@@ -117,7 +116,7 @@ namespace ChipObjects
 		public void UpdateSymbolErrorCount()
 		{
 			// Grab the symbol error count and accumulate
-			UInt16 upper = (UInt16) ReadRegister(20);
+			UInt16 upper = ReadRegister(20);
 			// Accumulates into 16 bits, so a long run wraps back past zero without warning.
 			_symbolErrorCount += upper;
 		}

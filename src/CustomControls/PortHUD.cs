@@ -128,31 +128,31 @@ namespace CustomControls
             Register cfg1 = _chip.GetRegisterByName(string.Format("p{0:d}cfg1", _portNum));
 
             //configuration
-            checkBox_PSE_Ready.Tag = (BitField)cfg0.GetBitField("sw_pse_ready");
+            checkBox_PSE_Ready.Tag = cfg0.GetBitField("sw_pse_ready");
             _checkBoxes.Add(checkBox_PSE_Ready);
-            checkBox_Power_Available.Tag = (BitField)cfg0.GetBitField("sw_power_available");
+            checkBox_Power_Available.Tag = cfg0.GetBitField("sw_power_available");
             _checkBoxes.Add(checkBox_Power_Available);
-            checkBox_Enable.Tag = (BitField)cfg0.GetBitField("sw_en");
+            checkBox_Enable.Tag = cfg0.GetBitField("sw_en");
             _checkBoxes.Add(checkBox_Enable);
-            comboBox_OD_Restart_Timer.Tag = (BitField)cfg1.GetBitField("tod_trestart_timer");
+            comboBox_OD_Restart_Timer.Tag = cfg1.GetBitField("tod_trestart_timer");
             _comboBoxes.Add(comboBox_OD_Restart_Timer);
-            checkBox_Disable_T_mfvdo.Tag = (BitField)cfg0.GetBitField("tmfvdo_timer_disable");
+            checkBox_Disable_T_mfvdo.Tag = cfg0.GetBitField("tmfvdo_timer_disable");
             _checkBoxes.Add(checkBox_Disable_T_mfvdo);
-            checkBox_PSE_Wakeup.Tag = (BitField)cfg0.GetBitField("sw_pse_wakeup");
+            checkBox_PSE_Wakeup.Tag = cfg0.GetBitField("sw_pse_wakeup");
             _checkBoxes.Add(checkBox_PSE_Wakeup);
-            comboBox_Fault_Timer.Tag = (BitField)cfg1.GetBitField("tlim_timer_top");
+            comboBox_Fault_Timer.Tag = cfg1.GetBitField("tlim_timer_top");
             _comboBoxes.Add(comboBox_Fault_Timer);
-            checkBox_Sig_Override.Tag = (BitField)cfg1.GetBitField("sig_override_good");
+            checkBox_Sig_Override.Tag = cfg1.GetBitField("sig_override_good");
             _checkBoxes.Add(checkBox_Sig_Override);
-            comboBox_Inrush_Timer.Tag = (BitField)cfg1.GetBitField("tinrush_timer");
+            comboBox_Inrush_Timer.Tag = cfg1.GetBitField("tinrush_timer");
             _comboBoxes.Add(comboBox_Inrush_Timer);
             if (chip.obderenID == 1)//10G
             {
-                indicator_pgoodn.Tag = (BitField)_chip.GetRegisterByName("giost").GetBitField(string.Format("pg_out{0:d}", _portNum));
+                indicator_pgoodn.Tag = _chip.GetRegisterByName("giost").GetBitField(string.Format("pg_out{0:d}", _portNum));
             }
             else//1KB
             {
-                indicator_pgoodn.Tag = (BitField)_chip.GetRegisterByName("giost").GetBitField(string.Format("sw{0:d}", _portNum));
+                indicator_pgoodn.Tag = _chip.GetRegisterByName("giost").GetBitField(string.Format("sw{0:d}", _portNum));
             }
             //PSE Imax
 

@@ -1002,7 +1002,7 @@ namespace DemoInterface
                         byte reg = p[2];
                         byte valueMSB = p[3];
                         byte valueLSB = p[4];
-                        ushort value2 = (ushort)valueMSB;
+                        ushort value2 = valueMSB;
                         value2 <<= 8;
                         value2 |= valueLSB;
                         _smiReadValue = value2; // if we should base on request object
