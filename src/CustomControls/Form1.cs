@@ -6,7 +6,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Reflection;
 using System.Text;
-using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using ChipObjects;
 using DemoInterface;
@@ -170,7 +169,6 @@ namespace CustomControls
             }
 
             
-            var serializer = new JavaScriptSerializer();
             Dictionary<string, object> myObject = Deserialize.deserializeJson(jsonString);
 
             // The chip is built and attached to the controller before the receive thread starts

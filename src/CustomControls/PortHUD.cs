@@ -304,15 +304,13 @@ namespace CustomControls
                     // then rewritten with the real chip value, so the displayed mA stays true.
                     if (imfvs > trackBar_IMFVS.Maximum)
                     {
-                        int tmp = trackBar_IMFVS.Maximum;
-                        trackBar_IMFVS.Value = tmp;
+                        trackBar_IMFVS.Value = trackBar_IMFVS.Maximum;
                         OnIMFVSchange();
                         label_IMFVS.Text = string.Format("{0:F2} mA", mfvs2ma(imfvs));
                     }
                     else
                     {
-                        int tmp = imfvs;
-                        trackBar_IMFVS.Value = tmp;
+                        trackBar_IMFVS.Value = imfvs;
                         OnIMFVSchange();
                     }
                 }
