@@ -32,7 +32,7 @@ namespace ChipObjects
 		{
 			// Overrides the base default of 1; GadcPortV holds one voltage per port.
 			_numPorts = 5;
-			_gadcPortV = new double[5];
+			_gadcPortV = new double[_numPorts];
 			// GADC monitoring is on from construction.
 			this.GadcScan = true; // monitor gadc
 		}
