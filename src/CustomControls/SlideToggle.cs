@@ -28,18 +28,18 @@ namespace CustomControls
                 // Padding.All is the track inset; with the default 6 and Height 24 the track arcs
                 // are 12 pixels across.
                 d = Padding.All;
-                int halfHeight = Height - 2 * d;
-                borderPath.AddArc(d, d, halfHeight, halfHeight, 90, 180);
-                borderPath.AddArc(Width - halfHeight - d, d, halfHeight, halfHeight, 270, 180);
+                int diameter = Height - 2 * d;
+                borderPath.AddArc(d, d, diameter, diameter, 90, 180);
+                borderPath.AddArc(Width - diameter - d, d, diameter, diameter, 270, 180);
                 borderPath.CloseFigure();
                 e.Graphics.FillPath(Checked ? Brushes.DarkGray : Brushes.LightGray, borderPath);
 
                 // The knob is sized to the full height minus one, so it overhangs the inset track;
                 // Height 24 gives a 23 pixel circle.
-                halfHeight = Height - 1;
+                diameter = Height - 1;
 
                 // Checked puts the knob at the right edge, unchecked at x 0.
-                rect = new Rectangle(Checked ? Width - halfHeight - 1 : 0, 0, halfHeight, halfHeight);
+                rect = new Rectangle(Checked ? Width - diameter - 1 : 0, 0, diameter, diameter);
                 e.Graphics.FillEllipse(Checked ? Brushes.Green : Brushes.WhiteSmoke, rect);
             }
         }
