@@ -6,7 +6,7 @@ using Xunit;
 
 namespace NorreVo.Tests
 {
-    // Job 17: the chip model
+    // The chip model
     public class ChipModelTests : BoardTest
     {
         const string SmallMap = @"{""chipname"": ""T"", ""Sets"": [

@@ -8,10 +8,9 @@ using Xunit;
 
 namespace NorreVo.Tests
 {
-    // Jobs 2, 12-16: what the Controller and the chip and PHY objects offer, on the stand-in
+    // What the Controller and the chip and PHY objects offer, on the stand-in
     public class ControllerTests : BoardTest
     {
-        // Job 12
         [Fact]
         public void ObucRegisterAccessReachesTheBoardAndTheModel()
         {
@@ -26,7 +25,7 @@ namespace NorreVo.Tests
             Assert.Equal(new ushort[] { 0x3C, 0, 0x55 }, controller.ReadRegisters(0x13, 3));
         }
 
-        // Job 12's error path: a board that doesn't answer gives the stale value after the retries
+        // A board that doesn't answer gives the stale value after the retries
         [Fact]
         public void ReadWithoutAnswerGivesTheStaleValue()
         {
@@ -47,7 +46,7 @@ namespace NorreVo.Tests
             }
         }
 
-        // Jobs 16 and 2: scan mode fills the model and the ports' output voltages; board commands
+        // Scan mode fills the model and the ports' output voltages; board commands
         [Fact]
         public void BoardCommandsAndScanPasses()
         {
@@ -68,7 +67,6 @@ namespace NorreVo.Tests
             controller.WaitForReady();
         }
 
-        // Job 13
         [Fact]
         public void Dc590WriteThenRead()
         {
@@ -80,7 +78,7 @@ namespace NorreVo.Tests
             Assert.Equal(0x0102, controller.ReadRegister(4));
         }
 
-        // Job 14: the SMI scan finds the state's PHYs; their reads, writes and IDs
+        // The SMI scan finds the state's PHYs; their reads, writes and IDs
         [Fact]
         public void SmiScanFindsThePhys()
         {
@@ -111,7 +109,7 @@ namespace NorreVo.Tests
             Assert.StartsWith("Phy Address : 0x1\n", ((object)new SmiResponse(1, 1, 0, 3)).ToString());
         }
 
-        // Jobs 7 and 14: the poll thread runs all four TJA1101 steps and the ADIN1100's MSE
+        // The poll thread runs all four TJA1101 steps and the ADIN1100's MSE
         [Fact]
         public void PollThreadFillsThePhyStatus()
         {
@@ -136,7 +134,7 @@ namespace NorreVo.Tests
             Assert.Equal(10 * Math.Log10(534 * 1.5523 / 262144.0), adin.MSE, 6);
         }
 
-        // Job 7: a revision 0 ADIN1100's MSE comes through the signal analyzer
+        // A revision 0 ADIN1100's MSE comes through the signal analyzer
         [Fact]
         public void RevisionZeroMseThroughTheSignalAnalyzer()
         {
@@ -160,7 +158,6 @@ namespace NorreVo.Tests
             Assert.Equal(15, phy.ReadRegister(30, 0x9402)); // the analyzer was set up
         }
 
-        // Job 15
         [Fact]
         public void SccpReadsWritesAndReports()
         {

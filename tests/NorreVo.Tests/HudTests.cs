@@ -10,7 +10,7 @@ using Xunit;
 
 namespace NorreVo.Tests
 {
-    // Jobs 3-9: the port HUDs and the global HUD, configured as Form1_Load configures them
+    // The port HUDs and the global HUD, configured as Form1_Load configures them
     public class HudTests : BoardTest
     {
         OBDEREN4296 chip;
@@ -38,7 +38,6 @@ namespace NorreVo.Tests
             return Board.Find<Bulb.LedBulb>(control, "indicator").On;
         }
 
-        // Job 3
         [Fact]
         public void PortStatusFollowsTheBoard()
         {
@@ -62,7 +61,6 @@ namespace NorreVo.Tests
             Assert.False(Board.Find<Bulb.LedBulb>(hud, "indicator_pgoodn").On);
         }
 
-        // Job 4
         [Fact]
         public void ConfigurationControlsWriteTheirBits()
         {
@@ -82,7 +80,6 @@ namespace NorreVo.Tests
             Assert.Equal(0x30, controller.ReadRegister(0x14));
         }
 
-        // Job 5
         [Fact]
         public void MfvsThresholdAndRhsns()
         {
@@ -109,7 +106,6 @@ namespace NorreVo.Tests
             }
         }
 
-        // Job 6
         [Fact]
         public void SccpRequestBringsThePdClassAndPowerDownClearsCfg0()
         {
@@ -127,7 +123,6 @@ namespace NorreVo.Tests
             Assert.Equal(0, controller.ReadRegister(0x13));
         }
 
-        // Job 7
         [Fact]
         public void T1PhyPanels()
         {
@@ -149,7 +144,6 @@ namespace NorreVo.Tests
             Assert.Equal("UP", Text(adin, "label_T1_LinkStatus"));
         }
 
-        // Job 8
         [Fact]
         public void ExpandAndContractDetails()
         {
@@ -166,7 +160,6 @@ namespace NorreVo.Tests
             Assert.Equal("Expand Details", label.Text);
         }
 
-        // Job 9
         [Fact]
         public void GlobalHudShowsBoardFaultsIoAndAutoPinDrive()
         {

@@ -14,12 +14,12 @@ using Xunit;
 
 namespace NorreVo.Tests
 {
-    // Jobs 1, 2, 10 and 11: the program as its users start it, against the stand-in
+    // The program as its users start it, against the stand-in
     public class ProgramTests : BoardTest
     {
         const string Link = "/dev/ttyUSB7"; // Mono lists /dev/ttyUSB* as serial ports
 
-        // Job 1: the "tsc" exchange as Form1_Load does it
+        // The "tsc" exchange as Form1_Load does it
         [Fact]
         public void TestConnectionNamesBoardAndProduct()
         {
@@ -39,7 +39,7 @@ namespace NorreVo.Tests
             Board.Pause(link, false);
         }
 
-        // Jobs 1, 2 and 10: Form1 connects, loads the map and builds both tabs
+        // Form1 connects, loads the map and builds both tabs
         [Fact]
         public void MainWindowConnectsAndBuildsTheHudAndRegisterTabs()
         {
@@ -77,7 +77,7 @@ namespace NorreVo.Tests
             Assert.NotEmpty(Board.Find<Control>(form, "gadcdat").Controls.OfType<MultiBitControl>());
         }
 
-        // Job 1's error path: no board answers, or one answers with no product
+        // No board answers, or one answers with no product
         [Fact]
         public void WithoutABoardTheProgramExitsWithCodeOne()
         {
@@ -95,7 +95,7 @@ namespace NorreVo.Tests
             Assert.DoesNotContain("Exception", program.StandardError.ReadToEnd());
         }
 
-        // Job 11: closing the window stops polling and ends the process
+        // Closing the window stops polling and ends the process
         [Fact]
         public void ClosingTheWindowStopsPollingAndEndsTheProcess()
         {
